@@ -1,0 +1,51 @@
+using System;
+using System.IO;
+using System.Text;
+using System.Net;
+using System.Xml.Linq;
+using System.Windows;
+using Trite.Properties;
+
+namespace Trite.Assembly
+{
+    public class CurrentStatus
+    {
+        public String GetCurrentStatus()
+        {
+            String updateUrl = ConfigWrapper.GetSetting("userStatus");
+
+            WebRequest request = WebRequest.Create(updateUrl) as HttpWebRequest;
+            WebResponse response = null;
+            StreamReader reader = null;
+
+            XDocument doc = new XDocument();
+
+            request.Headers.Add(HttpRequestHeader.Authorization, "Basic " + GetCredentials());
+            request.Method = "GET";
+            request.Headers.Add("count:1");
+            
+            response = request.GetResponse();
+
+            reader = new StreamReader(response.GetResponseStream());
+            doc = XDocument.Parse(reader.ReadToEnd());
+
+            reader.Close();
+
+            response.Close();
+
+            return doc.Element("statuses").Element("status").Element("text").Value.ToString();
+        }
+
+        private String GetCredentials()
+        {
+            String username = ConfigWrapper.GetSetting("username");  
+            String password = ConfigWrapper.GetSetting("password");  
+            String usernamePassword = username + ":" + password;  
+            Byte[] passwordBytes = new Byte[usernamePassword.Length];
+
+            passwordBytes = Encoding.UTF8.GetBytes(usernamePassword);  
+            
+            return Convert.ToBase64String(passwordBytes);
+        }
+    }
+}
