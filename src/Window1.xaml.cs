@@ -23,9 +23,7 @@ namespace Trite
         public Window1()
         {
             InitializeComponent();
-            Assembly.CurrentStatus cus = new Assembly.CurrentStatus();
-
-            lblStatus.Text = cus.GetCurrentStatus();
+            Reload();
 
             // Create the worker and subscribe to both events.
             worker = new BackgroundWorker();
@@ -70,6 +68,17 @@ namespace Trite
 
         private void btnRefresh_Click(object sender, RoutedEventArgs e)
         {
+            Reload();
+        }
+
+        // Load the current status, the timeline and the friends' pictures.
+        private void Reload()
+        {
+            Assembly.CurrentStatus cus = new Assembly.CurrentStatus();
+
+            lblStatus.Text = cus.GetCurrentStatus();
+            _itemsControl.ItemsSource = new TweetCollection();
+            _friendsControl.ItemsSource = new FriendCollection();
         }
 
         // Bind the character counter to the text input.

@@ -14,7 +14,9 @@ namespace Trite.Assembly
 
         public static Boolean WriteSetting(String setting, String value)
         {
-            throw new Exception("Not Implemented");
+            Settings.Default[setting] = value;
+            Settings.Default.Save();
+            return true;
         }
     }
 }

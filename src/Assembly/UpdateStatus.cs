@@ -40,6 +40,7 @@ namespace Trite.Assembly
            streamWriter.Close();
 
            HttpWebResponse response = request.GetResponse() as HttpWebResponse;
+           response.Close();
         }
     }
 }
