@@ -25,15 +25,20 @@ namespace Trite
             InitializeComponent();
             Reload();
 
-            // Create the worker and subscribe to both events.
+            // Create the worker and subscribe to its events.
             worker = new BackgroundWorker();
             worker.WorkerReportsProgress = true;
             worker.DoWork += new DoWorkEventHandler(OnWork);
             worker.ProgressChanged += new ProgressChangedEventHandler(OnProgressChanged);
+            worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(OnWorkCompleted);
         }
 
         private void btnUpdate_Click(object sender, RoutedEventArgs e)
         {
+            // A post is still being sent: keep the text for another click.
+            if (worker.IsBusy)
+                return;
+
             // Store the current text and disable the textbox.
             richTB1.IsEnabled = false;
             content = richTB1.Text;
@@ -52,6 +57,13 @@ namespace Trite
         {
             UpdateStatus us = new UpdateStatus();
             us.Send(content);
+        }
+
+        // Tell the user when the post failed.
+        private void OnWorkCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (e.Error != null)
+                MessageBox.Show("The status was not posted: " + e.Error.Message, "Trite");
         }
 
         // Monitor the progress.

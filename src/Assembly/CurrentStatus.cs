@@ -24,14 +24,21 @@ namespace Trite.Assembly
             request.Method = "GET";
             request.Headers.Add("count:1");
             
-            response = request.GetResponse();
+            try
+            {
+                response = request.GetResponse();
 
-            reader = new StreamReader(response.GetResponseStream());
-            doc = XDocument.Parse(reader.ReadToEnd());
+                reader = new StreamReader(response.GetResponseStream());
+                doc = XDocument.Parse(reader.ReadToEnd());
+            }
+            finally
+            {
+                if (reader != null)
+                    reader.Close();
 
-            reader.Close();
-
-            response.Close();
+                if (response != null)
+                    response.Close();
+            }
 
             return doc.Element("statuses").Element("status").Element("text").Value.ToString();
         }

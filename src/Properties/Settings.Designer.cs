@@ -16,7 +16,7 @@ namespace Trite.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://twitter.com/statuses/friends_timeline/SCREENNAMEHERE.xml")]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://twitter.com/statuses/friends_timeline/SCREENNAMEHERE.xml")]
         public string userTimeline {
             get {
                 return ((string)(this["userTimeline"]));
@@ -26,7 +26,7 @@ namespace Trite.Properties {
             }
         }
 
-        [global::System.Configuration.DefaultSettingValueAttribute("http://twitter.com/statuses/user_timeline.xml")]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://twitter.com/statuses/user_timeline.xml")]
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public string userStatus {
@@ -64,7 +64,7 @@ namespace Trite.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://twitter.com/statuses/friends/SCREENNAMEHERE.xml")]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://twitter.com/statuses/friends/SCREENNAMEHERE.xml")]
         public string friendslist {
             get {
                 return ((string)(this["friendslist"]));
@@ -74,7 +74,7 @@ namespace Trite.Properties {
             }
         }
         
-        [global::System.Configuration.DefaultSettingValueAttribute("http://twitter.com/statuses/update.xml")]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://twitter.com/statuses/update.xml")]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
         public string postURL {
