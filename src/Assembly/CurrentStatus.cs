@@ -14,7 +14,7 @@ namespace Trite.Assembly
         {
             String updateUrl = ConfigWrapper.GetSetting("userStatus");
 
-            WebRequest request = WebRequest.Create(updateUrl) as HttpWebRequest;
+            WebRequest request = WebRequest.Create(updateUrl);
             WebResponse response = null;
             StreamReader reader = null;
 
@@ -40,7 +40,7 @@ namespace Trite.Assembly
                     response.Close();
             }
 
-            return doc.Element("statuses").Element("status").Element("text").Value.ToString();
+            return doc.Element("statuses").Element("status").Element("text").Value;
         }
 
         private String GetCredentials()

@@ -13,7 +13,7 @@ namespace Trite.Assembly
 
             foreach (XElement xe in xd.Elements("users").Elements("user"))
             {
-                base.Add(xe.Element("profile_image_url").Value.ToString());
+                base.Add(xe.Element("profile_image_url").Value);
             }
         }
     }

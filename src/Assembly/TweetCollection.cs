@@ -12,9 +12,9 @@ namespace Trite.Assembly
             foreach (XElement xe in xd.Element("statuses").Elements("status"))
             {
                 base.Add(new Tweet(
-                    xe.Element("user").Element("screen_name").Value.ToString(),
-                    xe.Element("user").Element("profile_image_url").Value.ToString(),
-                    xe.Element("text").Value.ToString()));
+                    xe.Element("user").Element("screen_name").Value,
+                    xe.Element("user").Element("profile_image_url").Value,
+                    xe.Element("text").Value));
             }
         }
     }

@@ -13,7 +13,7 @@ namespace Trite.Assembly
 
            text = HttpUtility.UrlEncode(text);
 
-           WebRequest request = WebRequest.Create(xmlURL) as HttpWebRequest;
+           WebRequest request = WebRequest.Create(xmlURL);
            string username = ConfigWrapper.GetSetting("username");  
            string password = ConfigWrapper.GetSetting("password");
 
@@ -39,7 +39,7 @@ namespace Trite.Assembly
            
            streamWriter.Close();
 
-           HttpWebResponse response = request.GetResponse() as HttpWebResponse;
+           WebResponse response = request.GetResponse();
            response.Close();
         }
     }
