@@ -12,9 +12,9 @@ namespace Trite.Assembly
     {
         public String GetCurrentStatus()
         {
-            String updateUrl = ConfigWrapper.GetSetting("userStatus");
+            String statusUrl = ConfigWrapper.GetSetting("userStatus");
 
-            WebRequest request = WebRequest.Create(updateUrl);
+            WebRequest request = WebRequest.Create(statusUrl);
             WebResponse response = null;
             StreamReader reader = null;
 
@@ -48,9 +48,7 @@ namespace Trite.Assembly
             String username = ConfigWrapper.GetSetting("username");  
             String password = ConfigWrapper.GetSetting("password");  
             String usernamePassword = username + ":" + password;  
-            Byte[] passwordBytes = new Byte[usernamePassword.Length];
-
-            passwordBytes = Encoding.UTF8.GetBytes(usernamePassword);  
+            Byte[] passwordBytes = Encoding.UTF8.GetBytes(usernamePassword);  
             
             return Convert.ToBase64String(passwordBytes);
         }

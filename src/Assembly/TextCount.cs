@@ -7,9 +7,7 @@ namespace Trite.Assembly
 
         public static int Get(int current)
         {
-            int remaining;
-            remaining = _maxLength - current;
-            return remaining;
+            return _maxLength - current;
         }
     }
 }

@@ -23,19 +23,16 @@ namespace Trite.Assembly
 
            request.ContentType = "application/x-www-form-urlencoded";
 
-           string post_param1 = "&status=" + text;
+           string statusParam = "&status=" + text;
 
-           string post_param2 = "{ T }rite";
-           post_param2 = HttpUtility.UrlEncode(post_param2);
-
-           string post_param3 = "&source=" + post_param2;
+           string sourceParam = "&source=" + HttpUtility.UrlEncode("{ T }rite");
            
-           request.ContentLength = post_param1.Length + post_param3.Length;
+           request.ContentLength = statusParam.Length + sourceParam.Length;
 
            StreamWriter streamWriter = new StreamWriter(request.GetRequestStream(), Encoding.ASCII);
 
-           streamWriter.Write(post_param1);
-           streamWriter.Write(post_param3);
+           streamWriter.Write(statusParam);
+           streamWriter.Write(sourceParam);
            
            streamWriter.Close();
 
